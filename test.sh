@@ -1,0 +1,7 @@
+#!/bin/bash
+# Builds everything and runs the tests against a fresh MariaDB database samtest.
+set -e
+cd "$(dirname "$0")"
+SAM_DB_RESET=1 bash db.sh samtest
+export MONO_IOMAP=all
+xvfb-run -a dotnet test SamClient.slnx "$@"
