@@ -110,7 +110,7 @@ namespace SamClientTray
             switch (messageName)
             {
                 case "Prompt":
-                    NotifyForm form = new NotifyForm("Message from remote server", received.Content);
+                    NotifyForm form = new NotifyForm("Message from remote server", received.Note);
                     form.StartPosition = FormStartPosition.CenterParent;
                     form.ShowTitle = false;
                     form.ShowCloseButton = false;
@@ -120,7 +120,7 @@ namespace SamClientTray
                     break;
 
                 case "ChangeAdminPassword":
-                    string content = received.Content;
+                    string content = received.Note;
                     string password = content.Substring(content.IndexOf("=") + 1);
                     LCPUtility.Config(password);
                     break;
@@ -158,7 +158,7 @@ namespace SamClientTray
                     switch (received.Level)
                     {
                         case 'A':
-                            AutostartForm autostartForm = new AutostartForm(received.Content);
+                            AutostartForm autostartForm = new AutostartForm(received.Note);
                             autostartForm.StartPosition = FormStartPosition.CenterParent;
                             autostartForm.ShowTitle = false;
                             autostartForm.ShowCloseButton = false;
@@ -167,7 +167,7 @@ namespace SamClientTray
                             autostartForm.ShowDialog();
                             break;
                         case 'B':
-                            NotifyForm blockForm = new NotifyForm("We are so sorry", received.Content);
+                            NotifyForm blockForm = new NotifyForm("We are so sorry", received.Note);
                             blockForm.StartPosition = FormStartPosition.CenterParent;
                             blockForm.ShowTitle = false;
                             blockForm.ShowCloseButton = false;
@@ -176,7 +176,7 @@ namespace SamClientTray
                             blockForm.ShowDialog();
                             break;
                         case 'L':
-                            NotifyForm lockForm = new NotifyForm("This computer is locked!", received.Content);
+                            NotifyForm lockForm = new NotifyForm("This computer is locked!", received.Note);
                             lockForm.StartPosition = FormStartPosition.CenterParent;
                             lockForm.ShowTitle = false;
                             lockForm.ShowCloseButton = false;
@@ -185,7 +185,7 @@ namespace SamClientTray
                             lockForm.ShowDialog();
                             break;
                         case 'G':
-                            NotifyForm granularLockForm = new NotifyForm("This device is locked!", received.Content);
+                            NotifyForm granularLockForm = new NotifyForm("This device is locked!", received.Note);
                             granularLockForm.StartPosition = FormStartPosition.CenterParent;
                             granularLockForm.ShowTitle = false;
                             granularLockForm.ShowCloseButton = false;
