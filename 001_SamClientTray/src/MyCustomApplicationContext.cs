@@ -33,6 +33,7 @@ namespace SamClientTray
             // The menu is a control, so creating it gives this thread the window synchronization
             // context on which the socket server raises its events.
             trayMenu = new ContextMenuStrip();
+            trayMenu.Items.Add("메시지 보기", null, (s, e) => new MessageForm().Show());
             trayMenu.Items.Add("종료", null, Exit);
 
             trayIcon = new NotifyIcon();
