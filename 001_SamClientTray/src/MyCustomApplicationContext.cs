@@ -34,6 +34,7 @@ namespace SamClientTray
             // context on which the socket server raises its events.
             trayMenu = new ContextMenuStrip();
             trayMenu.Items.Add("메시지 보기", null, (s, e) => new MessageForm().Show());
+            trayMenu.Items.Add("PC 사용 요청", null, (s, e) => new PCUseRequestForm().Show());
             trayMenu.Items.Add("종료", null, Exit);
 
             trayIcon = new NotifyIcon();

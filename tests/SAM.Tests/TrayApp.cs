@@ -79,20 +79,28 @@ namespace SAM.Tests
         /// Once a form of type T opens (a dialog the code under test shows), acts on it on the
         /// window thread, from inside its modal loop.
         /// </summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static void WhenShown<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
             Run(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                     if (form == null) return;
                     timer.Stop();
                     act(form);
                 };
                 timer.Start();
             });
+        }
+
+        /// <summary>Closes the next message box, handing its text to the caller.</summary>
+        public static void CloseMessageBox(Action<string> text = null)
+        {
+            WhenShown<Form>(f => { text?.Invoke(f.Text + ": " + string.Join(" ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f)))); f.Close(); },
+                f => f.GetType().Name.Contains("MessageBox"));
         }
 
         public static bool WaitFor(Func<bool> condition, int ms = 5000)
