@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using SAMLibrary;
 
@@ -35,6 +37,7 @@ namespace SamClientTray
             trayMenu = new ContextMenuStrip();
             trayMenu.Items.Add("메시지 보기", null, (s, e) => new MessageForm().Show());
             trayMenu.Items.Add("PC 사용 요청", null, (s, e) => new PCUseRequestForm().Show());
+            trayMenu.Items.Add("소프트웨어 제거", null, (s, e) => OpenSoftwareRemoveForm(Query.PCSOFTWARE_DELETE_SELECT_REQUEST, false));
             trayMenu.Items.Add("종료", null, Exit);
 
             trayIcon = new NotifyIcon();
@@ -45,6 +48,28 @@ namespace SamClientTray
 
             socketServer = new SAMClientTraySocketServer(this, Globals.serverInfo.ClientTrayPort);
             socketServer.StartServer();
+
+            // Unread removal requests open their window once the program runs.
+            SynchronizationContext.Current.Post(_ => OpenSoftwareRemoveForm(Query.PCSOFTWARE_DELETE_SELECT_NOTREAD, true), null);
+        }
+
+        /// <summary>
+        /// Opens the software removal window with this PC's removal requests that the query selects;
+        /// when onlyWhenRequested is set, only if there are any.
+        /// </summary>
+        private void OpenSoftwareRemoveForm(string query, bool onlyWhenRequested)
+        {
+            try
+            {
+                ArrayList requests = new ArrayList();
+                PCSoftware.GetPCSoftwareListByPcSwId(Globals.dbParameter.DBConnectionString(), query, Globals.myComputer.Id, ref requests);
+                if (requests.Count > 0 || !onlyWhenRequested)
+                    new SoftwareRemoveForm2(requests).ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                LogUtility.WriteToFile("Software removal requests - Error Occurred: " + ex.Message);
+            }
         }
 
         private void Exit(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace SAM.Tests
         {
             Db.Exec("INSERT IGNORE INTO computer (id, pid, name, ip, dept_id, dept_name, sam_install_yn) VALUES ('" + PcId + "', 'E1', 'TRAY-PC', '127.0.0.1', 1, 'SAM', 'Y')");
             if (ui != null) return;
-            Db.Clear("server_info");
+            Db.Clear("server_info", "pcsoftware_delete");
             Db.Exec("INSERT INTO server_info (tcp_server_ip, server_service_port, client_tray_port, version) VALUES ('127.0.0.1', 19802, " + TrayPort + ", 'D')");
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Assembly.GetEntryAssembly().GetName().Name);
             Directory.CreateDirectory(dir);
@@ -53,6 +53,7 @@ namespace SAM.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            Run(() => 0); // after what the start posted to the window thread
         }
 
         public static T Run<T>(Func<T> f)
