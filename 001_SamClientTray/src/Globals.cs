@@ -16,6 +16,7 @@ namespace SamClientTray
 		public const int ExeExamType = 0x10;
 		public const int MsiExamType = 0x100;
 		public const int LogExamType = 0x1000;
+		public enum PCExamType { Reg = RegistryExamType, Exe = ExeExamType, Msi = MsiExamType, Eventlog = LogExamType }
 		public enum SAMMethods
 		{
 			ExamExeCommand = 128,

@@ -35,6 +35,7 @@ namespace SamClientTray
             // The menu is a control, so creating it gives this thread the window synchronization
             // context on which the socket server raises its events.
             trayMenu = new ContextMenuStrip();
+            trayMenu.Items.Add("내 소프트웨어", null, (s, e) => new MySoftware().Show());
             trayMenu.Items.Add("메시지 보기", null, (s, e) => new MessageForm().Show());
             trayMenu.Items.Add("PC 사용 요청", null, (s, e) => new PCUseRequestForm().Show());
             trayMenu.Items.Add("소프트웨어 제거", null, (s, e) => OpenSoftwareRemoveForm(Query.PCSOFTWARE_DELETE_SELECT_REQUEST, false));

@@ -483,6 +483,7 @@ namespace SamClientTray
             this.MySoftwareToolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.MySoftwareToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.SAMExcelToolStripButton,
+            this.SamExamToolStripButton,
             this.SamSearchToolStripButton});
             this.MySoftwareToolStrip.Location = new System.Drawing.Point(3, 4);
             this.MySoftwareToolStrip.Name = "MySoftwareToolStrip";

@@ -385,7 +385,7 @@ namespace SamClientTray
 
             switch (e.ColumnIndex)
             {
-                case 5: //LicenseColumn
+                case 6: //LicenseColumn
                     if (selectedSoftware.LicenseList.Count > 0)
                     {
                         ViewLicenseFileForm viewLicenseFileForm = new ViewLicenseFileForm(selectedSoftware.LicenseList);
@@ -394,11 +394,11 @@ namespace SamClientTray
                     }
                     break;
 
-                case 7: //InstallColumn
+                case 8: //InstallColumn
                     DownloadAndInstall(selectedSoftware);
                     break;
 
-                case 8: //RemoveColumn
+                case 9: //RemoveColumn
                     Process.Start("msiexec.exe /x {PRODUCT-GUID}");
                     break;
             }

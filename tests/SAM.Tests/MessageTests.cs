@@ -119,10 +119,8 @@ namespace SAM.Tests
                 Assert.Equal(new[] { "2", "b", "2026-05-01", "전체" }, new[] { 0, 1, 2, 3 }.Select(i => list.Items[1].SubItems[i].Text).ToArray());
                 Assert.Equal("3", list.Items[2].SubItems[0].Text);
 
-                var click = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
-                int y = list.Items[1].Bounds.Top + 2;
-                click.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 40 + 80 + 80 + 80 + 5, y, 0) });
-                click.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 40 + 5, y, 0) });
+                TrayApp.ClickCell(list, 1, 4);
+                TrayApp.ClickCell(list, 1, 1);
                 Assert.Equal(new[] { "4:b" }, clicks.Cast<string>().ToArray());
                 form.Close();
             });

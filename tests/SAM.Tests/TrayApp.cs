@@ -104,6 +104,15 @@ namespace SAM.Tests
                 f => f.GetType().Name.Contains("MessageBox"));
         }
 
+        /// <summary>A mouse click on a cell of a list.</summary>
+        public static void ClickCell(ListView list, int row, int column)
+        {
+            int x = 2;
+            for (int i = 0; i < column; i++) x += list.Columns[i].Width;
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, list.Items[row].Bounds.Top + 2, 0) });
+        }
+
         public static bool WaitFor(Func<bool> condition, int ms = 5000)
         {
             for (int i = 0; i < ms / 50; i++)
