@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
 using AsyncClientServerLib.Client;
@@ -25,6 +27,25 @@ namespace SAM.Tests
                 client.Connect(IPAddress.Loopback, TrayApp.TrayPort);
                 Assert.True(client.Connected);
             }
+        }
+
+        [Fact]
+        public void TheTrayMenuOpensEachWindow()
+        {
+            TrayApp.Start();
+            TrayApp.Run(() =>
+            {
+                var menu = TrayApp.Field<ContextMenuStrip>(TrayApp.Context, "trayMenu");
+                Assert.Equal(new[] { "내 소프트웨어", "메시지 보기", "PC 사용 요청", "소프트웨어 제거", "종료" },
+                    menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+                TrayApp.WhenShown<SoftwareRemoveForm2>(f => f.Close());
+                foreach (ToolStripItem item in menu.Items.Cast<ToolStripItem>().Take(4).ToList()) item.PerformClick();
+                var open = Application.OpenForms.Cast<Form>().Select(f => f.GetType()).ToList();
+                Assert.Contains(typeof(MySoftware), open);
+                Assert.Contains(typeof(MessageForm), open);
+                Assert.Contains(typeof(PCUseRequestForm), open);
+                foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+            });
         }
 
         private static void Send(SAMMessage message)
