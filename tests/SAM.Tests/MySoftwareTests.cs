@@ -37,6 +37,11 @@ namespace SAM.Tests
                 "('" + TrayApp.PcId + "', '" + pending.Id + "', 'R', 'need', NULL, 'R', NOW(), NULL), " +
                 "('pc-other', '" + pending.Id + "', 'R', 'need', 'ok', 'A', NOW() + INTERVAL 1 DAY, NOW())");
             string export = Path.Combine(Path.GetTempPath(), "mysoftware-" + Guid.NewGuid() + ".xls");
+            Directory.CreateDirectory(Path.Combine(TrayApp.Files, "install", "samtest"));
+            File.WriteAllText(Path.Combine(TrayApp.Files, "install", "samtest", "Approved.msi"), "installer");
+            string downloaded = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                Assembly.GetEntryAssembly().GetName().Name, "Download", "Approved.msi");
+            File.Delete(downloaded);
 
             TrayApp.Run(() =>
             {
@@ -74,9 +79,13 @@ namespace SAM.Tests
                 TrayApp.ClickCell(list, list.Items.Cast<ListViewItem>().ToList().FindIndex(i => ((Software)i.Tag).Name == "Approved"), 6);
                 Assert.Equal("key.lic", ((License)Assert.Single(shown)).LicenseFile);
 
+                // the install button of the approved one downloads its install file
+                TrayApp.ClickCell(list, list.Items.Cast<ListViewItem>().ToList().FindIndex(i => ((Software)i.Tag).Name == "Approved"), 8);
+
                 typeof(MySoftware).GetMethod("ToExcel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { list, export });
-                form.Close();
             });
+            Assert.True(TrayApp.WaitFor(() => File.Exists(downloaded) && File.ReadAllText(downloaded) == "installer"));
+            TrayApp.Run(() => TrayApp.Open<MySoftware>()[0].Close());
             Assert.Equal("업무용", Db.Scalar("SELECT request FROM software_install i, software s WHERE i.swid = s.id AND s.name = 'Free'"));
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM software_install WHERE pcid='" + TrayApp.PcId + "' AND swid='" + pending.Id + "'")));
             string[] lines = File.ReadAllLines(export);
