@@ -9,24 +9,32 @@ namespace SAMLibrary
     /// </summary>
     public class SAMEventLog
     {
-        public long EventId { get; set; }
-        public DateTime EventDate { get; set; }
-        public string Software { get; set; }
-        public string Description { get; set; }
-        public string EventUser { get; set; }
-        public string PcId { get; set; }
-        public string EventName { get; set; }
+        private long eventId;
+        private DateTime eventDate;
+        private string software;
+        private string description;
+        private string eventUser;
+        private string pcId;
+        private string eventName;
+
+        public long EventId { get => eventId; set => eventId = value; }
+        public DateTime EventDate { get => eventDate; set => eventDate = value; }
+        public string Software { get => software; set => software = value; }
+        public string Description { get => description; set => description = value; }
+        public string EventUser { get => eventUser; set => eventUser = value; }
+        public string PcId { get => pcId; set => pcId = value; }
+        public string EventName { get => eventName; set => eventName = value; }
 
         private MySqlCommand Command(MySqlConnection conn, string query)
         {
             MySqlCommand cmd = new MySqlCommand(query, conn);
-            cmd.Parameters.AddWithValue("@eventid", EventId);
-            cmd.Parameters.AddWithValue("@event_date", EventDate);
-            cmd.Parameters.AddWithValue("@software", Software);
-            cmd.Parameters.AddWithValue("@description", Description);
-            cmd.Parameters.AddWithValue("@event_user", EventUser);
-            cmd.Parameters.AddWithValue("@pcid", PcId);
-            cmd.Parameters.AddWithValue("@event_name", EventName);
+            cmd.Parameters.AddWithValue("@eventid", eventId);
+            cmd.Parameters.AddWithValue("@event_date", eventDate);
+            cmd.Parameters.AddWithValue("@software", software);
+            cmd.Parameters.AddWithValue("@description", description);
+            cmd.Parameters.AddWithValue("@event_user", eventUser);
+            cmd.Parameters.AddWithValue("@pcid", pcId);
+            cmd.Parameters.AddWithValue("@event_name", eventName);
             return cmd;
         }
 
