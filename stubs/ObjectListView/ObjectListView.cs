@@ -176,16 +176,16 @@ namespace BrightIdeasSoftware
                 shown = sorted;
             }
 
+            var columns = Columns.OfType<OLVColumn>().ToList();
+            var imageColumn = columns.FirstOrDefault(c => c.ImageGetter != null);
             BeginUpdate();
             Items.Clear();
             int index = 0;
             foreach (object model in shown)
             {
-                var columns = Columns.OfType<OLVColumn>().ToList();
                 var item = new ListViewItem(columns.Count > 0 ? columns[0].GetStringValue(model) : model.ToString());
                 foreach (var column in columns.Skip(1)) item.SubItems.Add(column.GetStringValue(model));
                 item.Tag = model;
-                var imageColumn = columns.FirstOrDefault(c => c.ImageGetter != null);
                 if (imageColumn != null && imageColumn.ImageGetter(model) is int imageIndex) item.ImageIndex = imageIndex;
                 if (UseAlternatingBackColors && index % 2 == 1) item.BackColor = AlternateRowBackColor;
                 Items.Add(item);
