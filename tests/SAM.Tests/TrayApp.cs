@@ -21,6 +21,7 @@ namespace SAM.Tests
         public static readonly string Files = Path.Combine(Path.GetTempPath(), "samtray-files");
         public static MyCustomApplicationContext Context;
         private static SynchronizationContext ui;
+        private static Thread uiThread;
         private static FileServer.FileServer fileServer;
 
         public static void Start()
@@ -46,6 +47,7 @@ namespace SAM.Tests
                 Globals.args = new[] { PcId };
                 Context = new MyCustomApplicationContext();
                 ui = SynchronizationContext.Current;
+                uiThread = Thread.CurrentThread;
                 ready.Set();
                 Application.Run(Context);
             });
@@ -60,7 +62,15 @@ namespace SAM.Tests
         {
             T result = default(T);
             Exception error = null;
-            ui.Send(_ => { try { result = f(); } catch (Exception e) { error = e; } }, null);
+            if (Thread.CurrentThread == uiThread) return f();
+            var done = new ManualResetEvent(false);
+            ui.Post(_ => { try { result = f(); } catch (Exception e) { error = e; } finally { done.Set(); } }, null);
+            if (!done.WaitOne(60000))
+            {
+                // a dialog that no test answers: close every window, so that the other tests go on
+                ui.Post(_ => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Close(); }, null);
+                throw new TimeoutException("The window thread did not come back within a minute");
+            }
             if (error != null) throw new Exception(error.Message, error);
             return result;
         }
@@ -78,16 +88,17 @@ namespace SAM.Tests
 
         /// <summary>
         /// Once a form of type T opens (a dialog the code under test shows), acts on it on the
-        /// window thread, from inside its modal loop.
+        /// window thread, from inside its modal loop. Forms already open are passed over.
         /// </summary>
         public static void WhenShown<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
             Run(() =>
             {
+                var before = Application.OpenForms.Cast<Form>().ToArray();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f) && (match == null || match(f)));
                     if (form == null) return;
                     timer.Stop();
                     act(form);
@@ -115,12 +126,19 @@ namespace SAM.Tests
 
         public static bool WaitFor(Func<bool> condition, int ms = 5000)
         {
-            for (int i = 0; i < ms / 50; i++)
+            for (int i = 0; i <= ms / 50; i++)
             {
-                if (condition()) return true;
+                try
+                {
+                    if (condition()) return true;
+                }
+                catch (IOException)
+                {
+                    // a file still being written
+                }
                 Thread.Sleep(50);
             }
-            return condition();
+            return false;
         }
 
         public static T Field<T>(object target, string name)
