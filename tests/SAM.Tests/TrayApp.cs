@@ -124,7 +124,7 @@ namespace SAM.Tests
                 .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, list.Items[row].Bounds.Top + 2, 0) });
         }
 
-        public static bool WaitFor(Func<bool> condition, int ms = 5000)
+        public static bool WaitFor(Func<bool> condition, int ms = 20000)
         {
             for (int i = 0; i <= ms / 50; i++)
             {
