@@ -60,9 +60,9 @@ namespace SAM.Tests
 
         public static T Run<T>(Func<T> f)
         {
+            if (Thread.CurrentThread == uiThread) return f();
             T result = default(T);
             Exception error = null;
-            if (Thread.CurrentThread == uiThread) return f();
             var done = new ManualResetEvent(false);
             ui.Post(_ => { try { result = f(); } catch (Exception e) { error = e; } finally { done.Set(); } }, null);
             if (!done.WaitOne(60000))
