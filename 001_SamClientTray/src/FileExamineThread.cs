@@ -72,19 +72,21 @@ namespace SamClientTray
 
         /// <summary>
         /// The uninstall keys of the current user, Wow6432Node, and the 64 and 32-bit views of the
-        /// local machine; a program seen under more than one of them is stored once.
+        /// local machine; a program seen under more than one of them is stored once. Each key is
+        /// opened only when its turn comes, since two views can be one key that disposing closes.
         /// </summary>
         private static void SearchRegistry(long examRequestId)
         {
             HashSet<string> seen = new HashSet<string>();
-            RegistryKey[] hives = {
-                Registry.CurrentUser.OpenSubKey(UNINSTALL_KEY, false),
-                Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall", false),
-                RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(UNINSTALL_KEY, false),
-                RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(UNINSTALL_KEY, false) };
+            Func<RegistryKey>[] hives = {
+                () => Registry.CurrentUser.OpenSubKey(UNINSTALL_KEY, false),
+                () => Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall", false),
+                () => RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(UNINSTALL_KEY, false),
+                () => RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(UNINSTALL_KEY, false) };
 
-            foreach (RegistryKey hive in hives)
+            foreach (Func<RegistryKey> openHive in hives)
             {
+                RegistryKey hive = openHive();
                 if (hive == null) continue;
                 using (hive)
                     foreach (string subkeyName in hive.GetSubKeyNames())

@@ -107,6 +107,8 @@ namespace SAM.Tests
                 key.SetValue("DisplayVersion", "3.1");
                 key.SetValue("InstallDate", "20260102");
             }
+            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\machinetool"))
+                key.SetValue("DisplayName", "Machine Tool");
             var received = new ArrayList();
             var service = new BasicSocketServer();
             service.ReceiveMessageEvent += (h, m) =>
@@ -136,6 +138,7 @@ namespace SAM.Tests
                 Assert.Equal("E", Db.Scalar("SELECT status FROM exam_request_pc WHERE pcid='" + TrayApp.PcId + "'"));
                 Assert.Equal("Y", Db.Scalar("SELECT reg FROM exam_request"));
                 Assert.Equal(new DateTime(2026, 1, 2), Db.Scalar("SELECT install_date FROM pcsoftware WHERE name='Exam Tool'"));
+                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM pcsoftware WHERE name='Machine Tool' AND type='R'")));
                 Assert.True(TrayApp.WaitFor(() => { lock (received) return received.Contains("PCExamineStarted"); }));
                 Assert.Equal("F", Db.Scalar("SELECT status FROM server_service WHERE ip='127.0.0.2'"));
                 Assert.Equal("N", Db.Scalar("SELECT status FROM server_service WHERE ip='127.0.0.1'"));
@@ -172,6 +175,7 @@ namespace SAM.Tests
             {
                 service.Shutdown();
                 Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\examtool");
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\machinetool");
             }
         }
     }
