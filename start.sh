@@ -8,9 +8,10 @@ set -e
 ID=${1:?usage: bash start.sh <computer id>}
 cd "$(dirname "$0")"
 bash db.sh sam
-mysql -uroot sam -e "
-  INSERT IGNORE INTO computer (id, pid, name, ip, dept_id, dept_name, status, sam_install_yn, create_date, modify_date)
-    VALUES ('$ID', '$ID', '$(hostname)', '127.0.0.1', 1, 'SAM', 'N', 'Y', NOW(), NOW());
+# The id and the host name reach the computer row as data (the mysql client has no parameters).
+printf '%s\t%s\t%s\n' "$ID" "$ID" "$(hostname)" | mysql --local-infile=1 -uroot sam -e "
+  LOAD DATA LOCAL INFILE '/dev/stdin' IGNORE INTO TABLE computer (id, pid, name)
+    SET ip='127.0.0.1', dept_id=1, dept_name='SAM', status='N', sam_install_yn='Y', create_date=NOW(), modify_date=NOW();
   INSERT INTO server_info (tcp_server_ip, server_service_port, client_service_port, server_manager_port, client_tray_port, version, sam_server_ip, sam_server_port)
     SELECT '127.0.0.1', 9802, 9803, 9804, 9801, 'D', '127.0.0.1', 9805 FROM dual WHERE NOT EXISTS (SELECT * FROM server_info);"
 CONFIG_DIR=/usr/share/SamClientTray

@@ -13,22 +13,30 @@ namespace SAM.Tests
         public static readonly string Conn = System.Environment.GetEnvironmentVariable("SAM_TEST_DB")
             ?? "Server=127.0.0.1;Port=3306;Database=samtest;Uid=sam;Pwd=sampw;";
 
-        public static void Exec(string sql)
+        /// <summary>Runs the SQL with the values bound to @p0, @p1, ... in order.</summary>
+        public static void Exec(string sql, params object[] values)
         {
             using (var conn = new MySqlConnection(Conn))
             {
                 conn.Open();
-                new MySqlCommand(sql, conn).ExecuteNonQuery();
+                Command(sql, conn, values).ExecuteNonQuery();
             }
         }
 
-        public static object Scalar(string sql)
+        public static object Scalar(string sql, params object[] values)
         {
             using (var conn = new MySqlConnection(Conn))
             {
                 conn.Open();
-                return new MySqlCommand(sql, conn).ExecuteScalar();
+                return Command(sql, conn, values).ExecuteScalar();
             }
+        }
+
+        private static MySqlCommand Command(string sql, MySqlConnection conn, object[] values)
+        {
+            var cmd = new MySqlCommand(sql, conn);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            return cmd;
         }
 
         /// <summary>Empties the named tables.</summary>

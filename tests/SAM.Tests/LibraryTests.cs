@@ -211,7 +211,7 @@ namespace SAM.Tests
             Db.Clear("software", "software_mapping", "license");
             var s = AddSoftware("Editor", DateTime.Today, "Editor 2020", "Editor Pro");
             Assert.Matches("^[0-9a-f]{64}$", s.Id);
-            Db.Exec("INSERT INTO license (swid, file, description) VALUES ('" + s.Id + "', 'key.txt', NULL)");
+            Db.Exec("INSERT INTO license (swid, file, description) VALUES (@p0, 'key.txt', NULL)", s.Id);
 
             var list = new ArrayList();
             Software.GetSoftwareListDB2(Db.Conn, Query.SOFTWARE_SELECTALL, Query.LICENSE_SELECTBYSWID, Query.SOFTWAREMAPPING_SELECTBYSWID, ref list);
@@ -253,10 +253,10 @@ namespace SAM.Tests
             var a = AddSoftware("Alpha", DateTime.Today);
             var b = AddSoftware("Beta", DateTime.Today);
             Db.Exec("INSERT INTO software_install (pcid, swid, type, request, response, status, request_date, response_date) VALUES " +
-                "('pc1', '" + a.Id + "', 'R', 'need', 'ok', 'A', NOW(), NOW()), " +
-                "('pc2', '" + a.Id + "', 'R', 'need', 'no', 'J', NOW(), NOW()), " +
-                "('pc1', '" + b.Id + "', 'R', 'need', NULL, 'R', NOW(), NULL), " +
-                "('pc1', '" + b.Id + "', 'R', 'old', NULL, 'R', NOW() - INTERVAL 5 DAY, NULL)");
+                "('pc1', @p0, 'R', 'need', 'ok', 'A', NOW(), NOW()), " +
+                "('pc2', @p0, 'R', 'need', 'no', 'J', NOW(), NOW()), " +
+                "('pc1', @p1, 'R', 'need', NULL, 'R', NOW(), NULL), " +
+                "('pc1', @p1, 'R', 'old', NULL, 'R', NOW() - INTERVAL 5 DAY, NULL)", a.Id, b.Id);
 
             var list = new ArrayList();
             Software.GetInstallListDB(Db.Conn, Query.INSTALL_SELECTBYPERIOD_ALL_REQUESTTYPE, DateTime.Now, DateTime.Now, "All", "", ref list);

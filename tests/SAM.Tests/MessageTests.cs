@@ -16,9 +16,9 @@ namespace SAM.Tests
     {
         private static long AddMessage(char type, string msg, string created, string pcid, string valid = "Y")
         {
-            Db.Exec("INSERT INTO message (type, msg, valid, create_date) VALUES ('" + type + "', '" + msg + "', '" + valid + "', '" + created + "')");
+            Db.Exec("INSERT INTO message (type, msg, valid, create_date) VALUES (@p0, @p1, @p2, @p3)", type.ToString(), msg, valid, created);
             long id = Convert.ToInt64(Db.Scalar("SELECT MAX(id) FROM message"));
-            Db.Exec("INSERT INTO pc_for_message (message_id, pcid, is_read) VALUES (" + id + ", '" + pcid + "', 'N')");
+            Db.Exec("INSERT INTO pc_for_message (message_id, pcid, is_read) VALUES (@p0, @p1, 'N')", id, pcid);
             return id;
         }
 
@@ -28,7 +28,7 @@ namespace SAM.Tests
             TrayApp.Start();
             Db.Clear("message", "message_file", "pc_for_message");
             long older = AddMessage('P', "점검", "2026-01-02 10:00:00", TrayApp.PcId);
-            Db.Exec("INSERT INTO message_file (message_id, name) VALUES (" + older + ", 'a.txt'), (" + older + ", 'b.txt')");
+            Db.Exec("INSERT INTO message_file (message_id, name) VALUES (@p0, 'a.txt'), (@p0, 'b.txt')", older);
             AddMessage('A', "공지", "2026-03-04 09:05:00", TrayApp.PcId);
             AddMessage('A', "other pc", "2026-03-05 09:05:00", "pc-other");
             AddMessage('A', "withdrawn", "2026-03-06 09:05:00", TrayApp.PcId, "N");
@@ -49,7 +49,7 @@ namespace SAM.Tests
                 Assert.Equal(1, list.Items[1].ImageIndex);
                 form.Close();
             });
-            Assert.Equal("Y", Db.Scalar("SELECT is_read FROM pc_for_message WHERE message_id=" + older));
+            Assert.Equal("Y", Db.Scalar("SELECT is_read FROM pc_for_message WHERE message_id=@p0", older));
         }
 
         private static string[] Texts(ListViewItem item, int count)

@@ -31,11 +31,11 @@ namespace SAM.Tests
             var approved = LibraryTests.AddSoftware("Approved", DateTime.Today);
             var pending = LibraryTests.AddSoftware("Pending", DateTime.Today);
             LibraryTests.AddSoftware("Free", DateTime.Today);
-            Db.Exec("INSERT INTO license (swid, file) VALUES ('" + approved.Id + "', 'key.lic')");
+            Db.Exec("INSERT INTO license (swid, file) VALUES (@p0, 'key.lic')", approved.Id);
             Db.Exec("INSERT INTO software_install (pcid, swid, type, request, response, status, request_date, response_date) VALUES " +
-                "('" + TrayApp.PcId + "', '" + approved.Id + "', 'R', 'need', 'ok', 'A', NOW(), NOW()), " +
-                "('" + TrayApp.PcId + "', '" + pending.Id + "', 'R', 'need', NULL, 'R', NOW(), NULL), " +
-                "('pc-other', '" + pending.Id + "', 'R', 'need', 'ok', 'A', NOW() + INTERVAL 1 DAY, NOW())");
+                "(@p0, @p1, 'R', 'need', 'ok', 'A', NOW(), NOW()), " +
+                "(@p0, @p2, 'R', 'need', NULL, 'R', NOW(), NULL), " +
+                "('pc-other', @p2, 'R', 'need', 'ok', 'A', NOW() + INTERVAL 1 DAY, NOW())", TrayApp.PcId, approved.Id, pending.Id);
             string export = Path.Combine(Path.GetTempPath(), "mysoftware-" + Guid.NewGuid() + ".xls");
             Directory.CreateDirectory(Path.Combine(TrayApp.Files, "install", "samtest"));
             File.WriteAllText(Path.Combine(TrayApp.Files, "install", "samtest", "Approved.msi"), "installer");
@@ -87,7 +87,7 @@ namespace SAM.Tests
             Assert.True(TrayApp.WaitFor(() => File.Exists(downloaded) && File.ReadAllText(downloaded) == "installer"));
             TrayApp.Run(() => TrayApp.Open<MySoftware>()[0].Close());
             Assert.Equal("업무용", Db.Scalar("SELECT request FROM software_install i, software s WHERE i.swid = s.id AND s.name = 'Free'"));
-            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM software_install WHERE pcid='" + TrayApp.PcId + "' AND swid='" + pending.Id + "'")));
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM software_install WHERE pcid=@p0 AND swid=@p1", TrayApp.PcId, pending.Id)));
             string[] lines = File.ReadAllLines(export);
             Assert.Equal(4, lines.Length);
             Assert.StartsWith("No.\t제조사", lines[0]);
@@ -135,7 +135,7 @@ namespace SAM.Tests
                 });
                 Assert.True(Globals.examThread.Join(30000));
                 Assert.Equal("E", Db.Scalar("SELECT status FROM exam_request"));
-                Assert.Equal("E", Db.Scalar("SELECT status FROM exam_request_pc WHERE pcid='" + TrayApp.PcId + "'"));
+                Assert.Equal("E", Db.Scalar("SELECT status FROM exam_request_pc WHERE pcid=@p0", TrayApp.PcId));
                 Assert.Equal("Y", Db.Scalar("SELECT reg FROM exam_request"));
                 Assert.Equal(new DateTime(2026, 1, 2), Db.Scalar("SELECT install_date FROM pcsoftware WHERE name='Exam Tool'"));
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM pcsoftware WHERE name='Machine Tool' AND type='R'")));

@@ -15,8 +15,8 @@ namespace SAM.Tests
             TrayApp.Start();
             Db.Clear("computer_policy");
             Db.Exec("INSERT INTO computer_policy (pcid, use_date, from_time, to_time, request, response, status, request_date, response_date) VALUES " +
-                "('" + TrayApp.PcId + "', '2026-05-01', '2026-05-01 18:00', '2026-05-01 20:00', '야근', '승인합니다', 'A', '2026-04-30 10:00', '2026-04-30 11:00'), " +
-                "('pc-other', '2026-05-01', '2026-05-01 18:00', '2026-05-01 20:00', 'x', NULL, 'R', NOW(), NULL)");
+                "(@p0, '2026-05-01', '2026-05-01 18:00', '2026-05-01 20:00', '야근', '승인합니다', 'A', '2026-04-30 10:00', '2026-04-30 11:00'), " +
+                "('pc-other', '2026-05-01', '2026-05-01 18:00', '2026-05-01 20:00', 'x', NULL, 'R', NOW(), NULL)", TrayApp.PcId);
 
             TrayApp.Run(() =>
             {
@@ -36,7 +36,7 @@ namespace SAM.Tests
                 });
                 TrayApp.Field<ToolStripButton>(form, "ComputerPolicyRequestToolStripButton").PerformClick();
                 Assert.Equal(2, list.Items.Count);
-                Assert.Equal("주말 근무", Db.Scalar("SELECT request FROM computer_policy WHERE status='R' AND pcid='" + TrayApp.PcId + "'"));
+                Assert.Equal("주말 근무", Db.Scalar("SELECT request FROM computer_policy WHERE status='R' AND pcid=@p0", TrayApp.PcId));
 
                 string refusal = null;
                 list.SelectedObject = approved;
@@ -50,7 +50,7 @@ namespace SAM.Tests
                 Assert.Equal(1, list.Items.Count);
                 form.Close();
             });
-            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM computer_policy WHERE status='R' AND pcid='" + TrayApp.PcId + "'")));
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM computer_policy WHERE status='R' AND pcid=@p0", TrayApp.PcId)));
             Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM computer_policy WHERE status='A'")));
         }
     }

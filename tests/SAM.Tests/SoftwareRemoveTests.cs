@@ -16,7 +16,7 @@ namespace SAM.Tests
         {
             var s = new PCSoftware { Pcid = TrayApp.PcId, Name = name, Manufacturer = "Maker", InstallPath = "", UninstallString = "/bin/true" };
             s.AddDB(Db.Conn, Query.PCSOFTWARE_ADD);
-            Db.Exec("INSERT INTO pcsoftware_delete (pcid, pcswid, is_read, is_delete, rdate) VALUES ('" + TrayApp.PcId + "', '" + s.Id + "', 'N', 'N', NOW())");
+            Db.Exec("INSERT INTO pcsoftware_delete (pcid, pcswid, is_read, is_delete, rdate) VALUES (@p0, @p1, 'N', 'N', NOW())", TrayApp.PcId, s.Id);
             return s.Id;
         }
 
@@ -52,9 +52,9 @@ namespace SAM.Tests
             TrayApp.Run(() => typeof(MyCustomApplicationContext).GetMethod("OpenSoftwareRemoveForm", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(TrayApp.Context, new object[] { Query.PCSOFTWARE_DELETE_SELECT_NOTREAD, true }));
 
-            Assert.Equal("Y", Db.Scalar("SELECT is_read FROM pcsoftware_delete WHERE pcswid='" + kept + "'"));
-            Assert.Equal("Y", Db.Scalar("SELECT is_delete FROM pcsoftware_delete WHERE pcswid='" + removed + "'"));
-            Assert.Equal("N", Db.Scalar("SELECT is_delete FROM pcsoftware_delete WHERE pcswid='" + kept + "'"));
+            Assert.Equal("Y", Db.Scalar("SELECT is_read FROM pcsoftware_delete WHERE pcswid=@p0", kept));
+            Assert.Equal("Y", Db.Scalar("SELECT is_delete FROM pcsoftware_delete WHERE pcswid=@p0", removed));
+            Assert.Equal("N", Db.Scalar("SELECT is_delete FROM pcsoftware_delete WHERE pcswid=@p0", kept));
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\kepttool");
         }
     }

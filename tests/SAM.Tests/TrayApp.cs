@@ -26,10 +26,10 @@ namespace SAM.Tests
 
         public static void Start()
         {
-            Db.Exec("INSERT IGNORE INTO computer (id, pid, name, ip, dept_id, dept_name, sam_install_yn) VALUES ('" + PcId + "', 'E1', 'TRAY-PC', '127.0.0.1', 1, 'SAM', 'Y')");
+            Db.Exec("INSERT IGNORE INTO computer (id, pid, name, ip, dept_id, dept_name, sam_install_yn) VALUES (@p0, 'E1', 'TRAY-PC', '127.0.0.1', 1, 'SAM', 'Y')", PcId);
             if (ui != null) return;
             Db.Clear("server_info", "pcsoftware_delete");
-            Db.Exec("INSERT INTO server_info (tcp_server_ip, server_service_port, client_tray_port, version) VALUES ('127.0.0.1', 19802, " + TrayPort + ", 'D')");
+            Db.Exec("INSERT INTO server_info (tcp_server_ip, server_service_port, client_tray_port, version) VALUES ('127.0.0.1', 19802, @p0, 'D')", TrayPort);
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Assembly.GetEntryAssembly().GetName().Name);
             Directory.CreateDirectory(dir);
             var b = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Db.Conn);
