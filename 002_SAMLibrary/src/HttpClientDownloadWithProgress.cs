@@ -49,9 +49,10 @@ namespace SAMLibrary
                     response.EnsureSuccessStatusCode();
                     var totalBytes = response.Content.Headers.ContentLength;
                     // Whole KiB, as on the bar. For example, 3,000,000 bytes gives a maximum of
-                    // 2929.
-                    int maxValue = (int)(totalBytes / 1024);
-                    if (_progressBar != null)
+                    // 2929. Without a Content-Length the bar is left alone until it is filled at
+                    // the end.
+                    int maxValue = (int)(totalBytes.GetValueOrDefault() / 1024);
+                    if (_progressBar != null && totalBytes.HasValue)
                     {
                         if (_progressBar.InvokeRequired)
                             _progressBar?.Invoke(new MethodInvoker(delegate { _progressBar.Maximum = maxValue; }));
@@ -85,7 +86,7 @@ namespace SAMLibrary
 
                             totalBytesRead += bytesRead;
 
-                            if (_progressBar != null)
+                            if (_progressBar != null && totalBytes.HasValue)
                             {
                                 // Integer division truncates to whole KiB, so the value stays at
                                 // or below Maximum when the body length matches Content-Length.
@@ -109,8 +110,8 @@ namespace SAMLibrary
                             _progressBar.Value = _progressBar.Maximum;
                     }
                     // The name arrives as Base64 of its UTF-8 bytes, so non-ASCII names survive in
-                    // the header.
-                    string filename = response.Headers.GetValues("filename").FirstOrDefault();
+                    // the header, which may be absent.
+                    string filename = response.Headers.TryGetValues("filename", out var values) ? values.FirstOrDefault() : null;
                     if(filename != null)
                     {
                          byte[] byte64 = Convert.FromBase64String(filename);

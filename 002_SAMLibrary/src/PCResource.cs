@@ -218,8 +218,8 @@ namespace SAMLibrary
                         ip = "127.0.0.1";
 
                     // Empty strings in the optional fields become NULL in the database; these
-                    // fields stay null on the object afterwards, so the same object cannot later
-                    // be read back through GetPCResourceListDB's casts without failing.
+                    // fields stay null on the object afterwards. PCRESOURCE_LIST reads such NULLs
+                    // back as empty text, so GetPCResourceListDB's casts hold.
                     if (string.IsNullOrEmpty(macAddress))
                         macAddress = null;
 

@@ -64,6 +64,7 @@ namespace SAMLibrary
             commercial = p.commercial;
             manufacturer = p.manufacturer;
             name = p.name;
+            exeName = p.exeName;
             version = p.version;
             installDate = p.installDate;
             installPath = p.installPath;
@@ -745,6 +746,7 @@ namespace SAMLibrary
         {
 
             softwares.Clear();
+            if (computers.Count == 0) return;
             MySqlConnection conn = null;
             MySqlDataReader rdr = null;
             try

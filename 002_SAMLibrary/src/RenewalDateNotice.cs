@@ -47,9 +47,9 @@ namespace SAMLibrary
                 {
                     connection.Open();
                     MySqlCommand cmd = new MySqlCommand(query, connection);
-                    noticeDay = (string)cmd.ExecuteScalar();
-                    // ExecuteScalar gives null when the query returns no row; callers then get an
-                    // empty string, never null.
+                    noticeDay = cmd.ExecuteScalar() as string;
+                    // ExecuteScalar gives null when the query returns no row, and DBNull for a NULL
+                    // column; callers then get an empty string, never null.
                     if (noticeDay == null) noticeDay = string.Empty;
                     return noticeDay;
                 }

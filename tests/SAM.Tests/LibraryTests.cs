@@ -160,6 +160,10 @@ namespace SAM.Tests
             PCSoftware.GetDistinctPCSoftwareList(Db.Conn, Query.PCSOFTWARE_SELECT_DISCINCT_ALL, ref byPc);
             Assert.Contains(byPc.Cast<PCSoftware>(), s => s.Version == "2.0");
             Assert.Equal(1, reg.DeleteDB(Db.Conn, "DELETE FROM pcsoftware WHERE id=@id"));
+
+            var copy = new PCSoftware(new PCSoftware { Pcid = "pc1", Name = "Viewer", Type = 'E', ExeName = "viewer.exe" });
+            copy.AddDB(Db.Conn, Query.PCSOFTWARE_ADD);
+            Assert.Equal("viewer.exe", Db.Scalar("SELECT exe FROM pcsoftware WHERE id=@p0", copy.Id));
         }
 
         [Fact]
@@ -295,6 +299,31 @@ namespace SAM.Tests
                     Assert.ThrowsAny<Exception>(() => missing.StartDownload().Wait());
             }
             finally { server.Stop(); }
+
+            // A chunked answer with no Content-Length and no filename header: the file is still
+            // written, the bar filled, and there is no name.
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18093/");
+            listener.Start();
+            listener.GetContextAsync().ContinueWith(t =>
+            {
+                t.Result.Response.SendChunked = true;
+                byte[] body = System.Text.Encoding.UTF8.GetBytes(new string('x', 200000));
+                t.Result.Response.OutputStream.Write(body, 0, body.Length);
+                t.Result.Response.Close();
+            });
+            try
+            {
+                string target = Path.Combine(root, "chunked.txt");
+                // A control made on this thread would tie the window thread's posts to it.
+                TrayApp.Start();
+                var bar = TrayApp.Run(() => new System.Windows.Forms.ProgressBar());
+                using (var client = new HttpClientDownloadWithProgress(bar, "http://127.0.0.1:18093/any", target))
+                    Assert.Null(System.Threading.Tasks.Task.Run(() => client.StartDownload()).Result);
+                Assert.Equal(200000, new FileInfo(target).Length);
+                Assert.Equal(bar.Maximum, bar.Value);
+            }
+            finally { listener.Close(); }
         }
 
         [Fact]
