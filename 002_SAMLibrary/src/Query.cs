@@ -70,7 +70,7 @@ namespace SAMLibrary
                 WHERE x.pcid = p.pcid AND x.max_date = p.create_date
             ) e ON c.id = e.pcid LEFT OUTER JOIN (
 	            SELECT pcid, on_time, off_time FROM pc_use 
-                WHERE on_time in (SELECT max(on_time) FROM pc_use GROUP BY pcid)
+                WHERE (pcid, on_time) in (SELECT pcid, max(on_time) FROM pc_use GROUP BY pcid)
             ) t ON t.pcid = c.id 
             WHERE c.sam_install_yn = 'Y';";
         /// <summary>
@@ -231,10 +231,7 @@ namespace SAMLibrary
         public const String HARDWARE_SELECTALL = "SELECT id, pcid, type, name, manufacturer, speed, capacity, sn, create_date, modify_date FROM hardware";
         public const String HARDWARE_SELECTBYPCID = "SELECT id, pcid, type, name, manufacturer, speed, capacity, sn, create_date, modify_date from hardware WHERE pcid=@pcid ORDER BY type ASC, NAME ASC";
         public const String HARDWARE_ADD = "INSERT INTO hardware (id, pcid, type, name, manufacturer, speed, capacity, sn, create_date, modify_date) VALUES (@id, @pcid, @type, @name, @manufacturer, @speed, @capacity, @sn, @create_date, @modify_date)";
-        /// <summary>
-        /// capacity is not in this SET list. It is written only by HARDWARE_ADD.
-        /// </summary>
-        public const String HARDWARE_UPDATE = "UPDATE hardware SET pcid=@pcid, type=@type, name=@name, manufacturer=@manufacturer, speed=@speed, sn=@sn, modify_date=@modify_date WHERE id = @id";
+        public const String HARDWARE_UPDATE = "UPDATE hardware SET pcid=@pcid, type=@type, name=@name, manufacturer=@manufacturer, speed=@speed, capacity=@capacity, sn=@sn, modify_date=@modify_date WHERE id = @id";
         public const String HARDWARE_DELETE = "DELETE FROM hardware WHERE id=@id";
         public const String HARDWARE_DELETEBYPCID = "DELETE FROM hardware WHERE pcid=@pcid";
         #endregion
@@ -475,8 +472,8 @@ namespace SAMLibrary
             SELECT C.name, C.dept_name FROM computer C INNER JOIN (
                 SELECT pcid FROM process WHERE create_date BETWEEN CONCAT(@fromDate, ' 00:00:00') AND CONCAT(@toDate, ' 23:59:59') AND product_name = @productName AND exe = @exeName GROUP BY pcid
             ) P ON C.id = P.pcid;";
-        public const String SAMPROCESS_SELECT_DISTINCT_BYDEPT_WITHCOUNT = "SELECT id, pcid, pc_name, dept_id, manufacturer, product_name, name, exe, count(exe) cnt FROM (SELECT p.id, p.pcid, c.name pc_name, p.manufacturer, p.name, p.exe, d.id dept_id, p.create_date FROM process p, department d, computer c WHERE p.pcid = c.id AND c.dept_id = d.id AND d.id=@dept_id) p WHERE create_date >= @from_date AND create_date < @to_date GROUP BY manufacturer, name, exe";
-        public const String SAMPROCESS_SELECT_DISTINCT_BYPC_WITHCOUNT = "SELECT id, pcid, pc_name, dept_id, manufacturer, product_name, name, exe, count(exe) cnt FROM (SELECT p.id, p.pcid, c.name pc_name, p.manufacturer, p.name, p.exe, d.id dept_id, p.create_date FROM process p, department d, computer c WHERE p.pcid = c.id AND c.dept_id = d.id AND c.id=@pcid) p WHERE create_date >= @from_date AND create_date < @to_date GROUP BY manufacturer, name, exe";
+        public const String SAMPROCESS_SELECT_DISTINCT_BYDEPT_WITHCOUNT = "SELECT id, pcid, pc_name, dept_id, manufacturer, product_name, name, exe, count(exe) cnt FROM (SELECT p.id, p.pcid, c.name pc_name, p.manufacturer, p.product_name, p.name, p.exe, d.id dept_id, p.create_date FROM process p, department d, computer c WHERE p.pcid = c.id AND c.dept_id = d.id AND d.id=@dept_id) p WHERE create_date >= @from_date AND create_date < @to_date GROUP BY manufacturer, name, exe";
+        public const String SAMPROCESS_SELECT_DISTINCT_BYPC_WITHCOUNT = "SELECT id, pcid, pc_name, dept_id, manufacturer, product_name, name, exe, count(exe) cnt FROM (SELECT p.id, p.pcid, c.name pc_name, p.manufacturer, p.product_name, p.name, p.exe, d.id dept_id, p.create_date FROM process p, department d, computer c WHERE p.pcid = c.id AND c.dept_id = d.id AND c.id=@pcid) p WHERE create_date >= @from_date AND create_date < @to_date GROUP BY manufacturer, name, exe";
         public const String SAMPROCESS_SELECT_FORPROCESS = "SELECT p.id, c.dept_id dept_id, c.dept_name dept_name, c.id pcid, c.name pc_name, p.manufacturer, p.product_name, p.name, p.exe, p.create_date, p.modify_date FROM process p, computer c WHERE p.name=@name AND p.manufacturer=@manufacturer AND p.exe=@exe AND p.pcid = c.id ORDER BY p.create_date";
         public const String SAMPROCESS_SELECT_FORPROCESS2 = "SELECT p.id, c.dept_id dept_id, c.dept_name dept_name, c.id pcid, c.name pc_name, p.manufacturer, p.product_name, p.name, p.exe, p.process_key_id, p.create_date, p.modify_date FROM (SELECT * FROM process WHERE pcid=@pcid AND create_date >= @from_date AND create_date < @to_date) p, computer c WHERE p.product_name=@product_name AND p.manufacturer=@manufacturer AND p.name=@name AND p.pcid = c.id ORDER BY p.create_date DESC";
         /// <summary>
@@ -592,11 +589,11 @@ namespace SAMLibrary
 
         public const String USBPROTECTION_GETMAXID = "SELECT max(id) id FROM usb_protection";
         /// <summary>
-        /// Collects every rule that applies to one PC: all type 'A' rows, rows for its department,
-        /// and rows for the PC itself. NOT valid = 'N' is NULL when valid is NULL, so such rows are
+        /// Collects every rule that applies to one PC: all type 'A' rows, type 'D' rows for its
+        /// department, and type 'P' rows for the PC itself. NOT valid = 'N' is NULL when valid is NULL, so such rows are
         /// excluded as well.
         /// </summary>
-        public const String USBPROTECTION_SELECT_BYPC = "SELECT id, dept_id, pcid, start_date, valid, create_date, note, type, level, end_date, end_note FROM usb_protection WHERE NOT valid = 'N' AND (type = 'A' OR dept_id=@dept_id OR pcid=@pcid) ORDER BY valid DESC";
+        public const String USBPROTECTION_SELECT_BYPC = "SELECT id, dept_id, pcid, start_date, valid, create_date, note, type, level, end_date, end_note FROM usb_protection WHERE NOT valid = 'N' AND (type = 'A' OR (type = 'D' AND dept_id=@dept_id) OR (type = 'P' AND pcid=@pcid)) ORDER BY valid DESC";
         
         /// <summary>
         /// Rows with valid = 'Y' are returned whatever the dates. Rows with valid = 'N' are
@@ -898,10 +895,7 @@ namespace SAMLibrary
 
         #region ProhibitedFile
         public const String PROHIBITEDFILE_ADD = "INSERT INTO prohibited_file (product_name, file_name, company_name, version, copyright, trademark, size, create_date) VALUES (@product_name, @file_name, @company_name, @version, @copyright, @trademark, @size, @create_date)";
-        /// <summary>
-        /// company_name is not in this SET list. It is written only by PROHIBITEDFILE_ADD.
-        /// </summary>
-        public const String PROHIBITEDFILE_UPDATE = "UPDATE prohibited_file SET product_name=@product_name, file_name=@file_name, version=@version, copyright=@copyright, trademark=@trademark, size=@size, create_date=@create_date WHERE id = @id";
+        public const String PROHIBITEDFILE_UPDATE = "UPDATE prohibited_file SET product_name=@product_name, file_name=@file_name, company_name=@company_name, version=@version, copyright=@copyright, trademark=@trademark, size=@size, create_date=@create_date WHERE id = @id";
         public const String PROHIBITEDFILE_DELETE = "DELETE FROM prohibited_file WHERE id = @id";
         public const String PROHIBITEDFILE_GETLIST = "SELECT id, product_name, file_name, company_name, version, copyright, trademark, size, create_date FROM prohibited_file";
         public const String PROHIBITEDFILE_GETBYFILENAME = "SELECT id, product_name, file_name, company_name, version, copyright, trademark, size, create_date FROM prohibited_file WHERE file_name=@file_name";

@@ -37,11 +37,9 @@ namespace SAMLibrary32
         public const string COMPUTER_SELECTALL = @"SELECT c.id, c.pid, c.name, c.dept_id, c.dept_name, c.status, c.ip, e.status exam_status, e.create_date exam_date, c.assign, c.is_control, c.is_admin, c.cpu, c.memory, c.os, c.graphic, c.c_version, c.s_version, c.mac, c.create_date, c.modify_date FROM computer c LEFT OUTER JOIN (SELECT p.id, p.exam_request_id, p.pcid, p.status, p.create_date from exam_request_pc p, (SELECT MAX(create_date) max_date, pcid FROM exam_request_pc GROUP BY pcid) x WHERE x.pcid = p.pcid AND x.max_date = p.create_date) e ON c.id = e.pcid";
 
         /// <summary>
-        /// The pc_use subquery matches on_time against the latest on_time of any pc, not of the
-        /// same pc. A row is kept when its own on_time equals some other pc's maximum, so one
-        /// computer can join more than one pc_use row and appear more than once.
+        /// The pc_use subquery keeps each pc's row with that pc's latest on_time.
         /// </summary>
-        public const string COMPUTER_SELECTALL2 = @"SELECT c.id, c.pid, c.name, c.dept_id, c.dept_name, c.status, c.ip, e.status exam_status, e.create_date exam_date, c.assign, c.is_control, c.is_admin, c.cpu, c.memory, c.os, c.graphic, c.c_version, c.s_version, c.mac, c.create_date, c.modify_date, t.off_time, t.on_time FROM computer c LEFT OUTER JOIN (SELECT p.id, p.exam_request_id, p.pcid, p.status, p.create_date from exam_request_pc p, (SELECT MAX(create_date) max_date, pcid FROM exam_request_pc GROUP BY pcid) x WHERE x.pcid = p.pcid AND x.max_date = p.create_date) e ON c.id = e.pcid LEFT OUTER JOIN (SELECT pcid, on_time, off_time FROM pc_use WHERE on_time in (SELECT max(on_time) FROM pc_use GROUP BY pcid)) t ON t.pcid = c.id";
+        public const string COMPUTER_SELECTALL2 = @"SELECT c.id, c.pid, c.name, c.dept_id, c.dept_name, c.status, c.ip, e.status exam_status, e.create_date exam_date, c.assign, c.is_control, c.is_admin, c.cpu, c.memory, c.os, c.graphic, c.c_version, c.s_version, c.mac, c.create_date, c.modify_date, t.off_time, t.on_time FROM computer c LEFT OUTER JOIN (SELECT p.id, p.exam_request_id, p.pcid, p.status, p.create_date from exam_request_pc p, (SELECT MAX(create_date) max_date, pcid FROM exam_request_pc GROUP BY pcid) x WHERE x.pcid = p.pcid AND x.max_date = p.create_date) e ON c.id = e.pcid LEFT OUTER JOIN (SELECT pcid, on_time, off_time FROM pc_use WHERE (pcid, on_time) in (SELECT pcid, max(on_time) FROM pc_use GROUP BY pcid)) t ON t.pcid = c.id";
 
         /// <summary>
         /// This version takes exam_date from computer, not from the exam row, and the string ends
@@ -324,9 +322,9 @@ FROM
         public const string HARDWARE_ADD = @"INSERT INTO hardware (id, pcid, type, name, manufacturer, speed, capacity, sn, create_date, modify_date) VALUES (@id, @pcid, @type, @name, @manufacturer, @speed, @capacity, @sn, @create_date, @modify_date)";
 
         /// <summary>
-        /// capacity and create_date are not in SET, so this update keeps their stored values.
+        /// create_date is not in SET, so this update keeps its stored value.
         /// </summary>
-        public const string HARDWARE_UPDATE = @"UPDATE hardware SET pcid=@pcid, type=@type, name=@name, manufacturer=@manufacturer, speed=@speed, sn=@sn, modify_date=@modify_date WHERE id = @id";
+        public const string HARDWARE_UPDATE = @"UPDATE hardware SET pcid=@pcid, type=@type, name=@name, manufacturer=@manufacturer, speed=@speed, capacity=@capacity, sn=@sn, modify_date=@modify_date WHERE id = @id";
 
         public const string HARDWARE_DELETE = @"DELETE FROM hardware WHERE id=@id";
 
@@ -1138,9 +1136,8 @@ FROM
 
         /// <summary>
         /// The inner join to department drops processes of computers whose dept_id has no
-        /// department row. id, pcid and pc_name are taken from one row of each group, not from all
-        /// of them. product_name is not a column of the derived table p, so this text fails when
-        /// run.
+        /// department row. id, pcid, pc_name and product_name are taken from one row of each group,
+        /// not from all of them.
         /// </summary>
         public const string SAMPROCESS_SELECT_DISTINCT_BYDEPT_WITHCOUNT = @"SELECT 
                                      id,
@@ -1157,6 +1154,7 @@ FROM
                                         p.pcid,
                                         c.name pc_name,
                                         p.manufacturer,
+                                        p.product_name,
                                         p.name,
                                         p.exe,
                                         d.id dept_id,
@@ -1175,8 +1173,7 @@ FROM
                                 GROUP BY manufacturer, name, exe";
         /// <summary>
         /// It has the same shape as the department count, but filters on one pc. Its inner join to
-        /// department also drops the pc if its dept_id has no department row. product_name is
-        /// likewise not a column of p here.
+        /// department also drops the pc if its dept_id has no department row.
         /// </summary>
         public const string SAMPROCESS_SELECT_DISTINCT_BYPC_WITHCOUNT = @"SELECT 
                                      id,
@@ -1193,6 +1190,7 @@ FROM
                                         p.pcid,
                                         c.name pc_name,
                                         p.manufacturer,
+                                        p.product_name,
                                         p.name,
                                         p.exe,
                                         d.id dept_id,
@@ -1564,7 +1562,7 @@ FROM
                                                 usb_protection 
                                             WHERE 
                                                 NOT valid = 'N' AND
-                                                (type = 'A' OR dept_id=@dept_id OR pcid=@pcid)
+                                                (type = 'A' OR (type = 'D' AND dept_id=@dept_id) OR (type = 'P' AND pcid=@pcid))
                                                 ORDER BY valid DESC";
 
         /// <summary>
@@ -2097,10 +2095,7 @@ FROM
         #region PROHIBITEDFILE
         public const string PROHIBITEDFILE_ADD = @"INSERT INTO prohibited_file (product_name, file_name, company_name, version, copyright, trademark, size, create_date) VALUES (@product_name, @file_name, @company_name, @version, @copyright, @trademark, @size, @create_date)";
 
-        /// <summary>
-        /// company_name is not in SET, so an update keeps the stored value.
-        /// </summary>
-        public const string PROHIBITEDFILE_UPDATE = @"UPDATE prohibited_file SET product_name=@product_name, file_name=@file_name, version=@version, copyright=@copyright, trademark=@trademark, size=@size, create_date=@create_date WHERE id = @id";
+        public const string PROHIBITEDFILE_UPDATE = @"UPDATE prohibited_file SET product_name=@product_name, file_name=@file_name, company_name=@company_name, version=@version, copyright=@copyright, trademark=@trademark, size=@size, create_date=@create_date WHERE id = @id";
 
         public const string PROHIBITEDFILE_DELETE = @"DELETE FROM prohibited_file WHERE id = @id";
 

@@ -377,6 +377,50 @@ namespace SAM.Tests
             Assert.Equal('N', back.Status);
         }
 
+        private static System.Data.DataTable Select(Type query, string name, params object[] namesAndValues)
+        {
+            using (var conn = new MySqlConnection(Db.Conn))
+            {
+                var cmd = new MySqlCommand((string)query.GetField(name).GetValue(null), conn);
+                for (int i = 0; i < namesAndValues.Length; i += 2) cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
+                var table = new System.Data.DataTable();
+                new MySqlDataAdapter(cmd).Fill(table);
+                return table;
+            }
+        }
+
+        /// <summary>
+        /// The suite's process counts and USB rules, in both Query classes, on tables of their own.
+        /// </summary>
+        [Fact]
+        public void ProcessCountsAndUsbRulesOfADepartmentOrPc()
+        {
+            Db.Exec("CREATE TABLE IF NOT EXISTS department (id BIGINT PRIMARY KEY, name VARCHAR(255))");
+            Db.Exec("CREATE TABLE IF NOT EXISTS process (id BIGINT AUTO_INCREMENT PRIMARY KEY, pcid VARCHAR(64), manufacturer VARCHAR(255), " +
+                "product_name VARCHAR(255), name VARCHAR(255), exe VARCHAR(255), create_date DATETIME)");
+            Db.Exec("CREATE TABLE IF NOT EXISTS usb_protection (id BIGINT AUTO_INCREMENT PRIMARY KEY, dept_id BIGINT, pcid VARCHAR(64), " +
+                "start_date DATETIME, valid CHAR(1), create_date DATETIME, note TEXT, type CHAR(1), level CHAR(1), end_date DATETIME, end_note TEXT)");
+            Db.Clear("department", "process", "usb_protection", "computer");
+            Db.Exec("INSERT INTO computer (id, name, dept_id) VALUES ('pc1', 'PC-1', 1), ('pc2', 'PC-2', 1)");
+            Db.Exec("INSERT INTO department (id, name) VALUES (1, 'Sales')");
+            Db.Exec("INSERT INTO process (pcid, manufacturer, product_name, name, exe, create_date) VALUES " +
+                "('pc1', 'Maker', 'Editor', 'editor', 'editor.exe', NOW()), ('pc1', 'Maker', 'Editor', 'editor', 'editor.exe', NOW()), " +
+                "('pc2', 'Maker', 'Editor', 'editor', 'editor.exe', NOW())");
+            Db.Exec("INSERT INTO usb_protection (dept_id, pcid, valid, type, level) VALUES " +
+                "(NULL, NULL, 'Y', 'A', 'U'), (1, NULL, 'Y', 'D', 'U'), (1, 'pc1', 'Y', 'P', 'W'), (1, 'pc2', 'Y', 'P', 'W')");
+            foreach (var query in new[] { typeof(Query), typeof(SAMLibrary32.Query) })
+            {
+                var byDept = Select(query, "SAMPROCESS_SELECT_DISTINCT_BYDEPT_WITHCOUNT", "@dept_id", 1, "@from_date", DateTime.Today, "@to_date", DateTime.Today.AddDays(1));
+                Assert.Equal("Editor", byDept.Rows[0]["product_name"]);
+                Assert.Equal(3L, Convert.ToInt64(byDept.Rows[0]["cnt"]));
+                var byPc = Select(query, "SAMPROCESS_SELECT_DISTINCT_BYPC_WITHCOUNT", "@pcid", "pc1", "@from_date", DateTime.Today, "@to_date", DateTime.Today.AddDays(1));
+                Assert.Equal(2L, Convert.ToInt64(byPc.Rows[0]["cnt"]));
+
+                var rules = Select(query, "USBPROTECTION_SELECT_BYPC", "@dept_id", 1, "@pcid", "pc1");
+                Assert.Equal(new[] { "A", "D", "P" }, rules.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["type"]).OrderBy(t => t));
+            }
+        }
+
         /// <summary>
         /// The SQL of both Query classes that the jobs use runs on the schema (inside a rolled
         /// back transaction, every parameter bound to NULL).
