@@ -118,7 +118,7 @@ namespace SamClientTray
                 String exeName = System.Reflection.Assembly.GetEntryAssembly().GetName().Name;
                 String commonPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + exeName;
                 // The folder is created if absent, but the file itself is not; Load then throws,
-                // and every field stays unchanged.
+                // every field stays unchanged and the error is logged.
                 if (!Directory.Exists(commonPath)) Directory.CreateDirectory(commonPath);
                 String configPath = commonPath + "\\config.xml";
                 xmlDocument.Load(configPath);
@@ -145,6 +145,7 @@ namespace SamClientTray
             }
             catch (Exception ex)
             {
+                LogUtility.WriteToFile("config.xml - Error Occurred: " + ex.Message);
             }
         }
 
@@ -200,10 +201,9 @@ namespace SamClientTray
                 String configPath = path + "\\config.xml";
                 xmlDocument.Load(configPath);
 
-                // If there is no mysql section, rootNode is null and the first missing element
-                // throws when appended; missing elements are only added when the section already
-                // exists.
-                XmlNode rootNode = xmlDocument.DocumentElement.SelectSingleNode("/config/mysql");
+                // A missing mysql or ftp section is added, and missing elements go into it.
+                XmlNode rootNode = xmlDocument.DocumentElement.SelectSingleNode("/config/mysql")
+                    ?? xmlDocument.DocumentElement.AppendChild(xmlDocument.CreateElement("mysql"));
 
                 XmlNode node;
                 node = xmlDocument.DocumentElement.SelectSingleNode("/config/mysql/server");
@@ -262,7 +262,8 @@ namespace SamClientTray
 
                 // rootNode now points at the ftp section, so the ftp elements below go there and
                 // not under mysql.
-                rootNode = xmlDocument.DocumentElement.SelectSingleNode("/config/ftp");
+                rootNode = xmlDocument.DocumentElement.SelectSingleNode("/config/ftp")
+                    ?? xmlDocument.DocumentElement.AppendChild(xmlDocument.CreateElement("ftp"));
 
                 node = xmlDocument.DocumentElement.SelectSingleNode("/config/ftp/server");
                 {

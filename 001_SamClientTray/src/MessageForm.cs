@@ -154,6 +154,7 @@ namespace SamClientTray
             ReadMessageForm readMessageForm = new ReadMessageForm(message);
             readMessageForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             readMessageForm.ShowDialog();
+            readMessageForm.Dispose();
 
             // This runs only after the dialog closes, so the read flag is stored after the user
             // has viewed the message.

@@ -542,8 +542,10 @@ namespace SamClientTray
                 {
                     Process.Start(downloadFile);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    LogUtility.WriteToFile("설치 파일을 실행하지 못했습니다: " + ex.Message);
+                    MessageBox.Show("설치 파일을 실행하지 못했습니다. 수동으로 설치해 주시기 바랍니다", "소프트웨어 설치", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -754,6 +756,7 @@ namespace SamClientTray
                             LogUtility.WriteNewLineToFile();
                             LogUtility.WriteToFile("Cannot Send Message To Server Service - Error Occurred: " + ex.Message);
                             LogUtility.WriteToFile(ex.StackTrace);
+                            samClient?.DisconnectFromServer();
                         }
                     }
                 }
@@ -856,7 +859,7 @@ namespace SamClientTray
 
             using (RegistryKey key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
             {
-                RegistryKey localMachine = key.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false);
+                using (RegistryKey localMachine = key.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false))
                 foreach (string subkey_name in localMachine.GetSubKeyNames())
                 {
                     using (RegistryKey subkey = localMachine.OpenSubKey(subkey_name))
@@ -900,7 +903,7 @@ namespace SamClientTray
 
             using (RegistryKey key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
             {
-                RegistryKey localMachine = key.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false);
+                using (RegistryKey localMachine = key.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false))
                 foreach (string subkey_name in localMachine.GetSubKeyNames())
                 {
                     using (RegistryKey subkey = localMachine.OpenSubKey(subkey_name))
@@ -944,6 +947,7 @@ namespace SamClientTray
 
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall", false))
             {
+                if (key == null) return; // a 32-bit Windows has no Wow6432Node
                 foreach (string subkey_name in key.GetSubKeyNames())
                 {
                     using (RegistryKey subkey = key.OpenSubKey(subkey_name))

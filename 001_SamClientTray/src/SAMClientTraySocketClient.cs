@@ -75,9 +75,10 @@ namespace SamClientTray
             if (false == IPAddress.TryParse(this.serverIP, out address))
             {
                 LogUtility.WriteToFile("serverIP : " + serverIP + " is not valid ip");
+                return;
             }
 
-            this.clientSocket.Connect(new IPEndPoint(IPAddress.Parse(this.serverIP), this.serverPort), out isServerConnected);
+            this.clientSocket.Connect(new IPEndPoint(address, this.serverPort), out isServerConnected);
             if (false == isServerConnected)
             {
                 LogUtility.WriteToFile("Connecting to server " + this.serverIP + " failed");

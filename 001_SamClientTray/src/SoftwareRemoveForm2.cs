@@ -93,10 +93,14 @@ namespace SamClientTray
             {
                 try
                 {
-                    // The whole string is passed as the file name, with no separate arguments. The
-                    // row is removed and the check scheduled only if the start does not throw.
-                    // Otherwise the row stays and the user is told to remove it manually.
-                    Process.Start(pcSoftware.UninstallString);
+                    // The program is the quoted part, or runs to ".exe", or to the first space; the
+                    // rest are its arguments. The row is removed and the check scheduled only if
+                    // the start does not throw. Otherwise the row stays and the user is told to
+                    // remove it manually.
+                    string command = pcSoftware.UninstallString.Trim();
+                    int end = command.StartsWith("\"") ? command.IndexOf('"', 1) + 1 : command.IndexOf(".exe", StringComparison.OrdinalIgnoreCase) + 4;
+                    if (end <= 3) end = command.IndexOf(' ') < 0 ? command.Length : command.IndexOf(' ');
+                    Process.Start(command.Substring(0, end).Trim('"'), command.Substring(end).Trim());
                     SoftwareListView.RemoveObject(pcSoftware);
                     RemoveSoftwareCheck(pcSoftware);
                 }
@@ -267,7 +271,7 @@ namespace SamClientTray
                 {
                     using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
                     {
-                        RegistryKey fullKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false);
+                        using (RegistryKey fullKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
                         foreach (String subkeyName in fullKey.GetSubKeyNames())
                             using (RegistryKey subkey = fullKey.OpenSubKey(subkeyName))
                             {
@@ -294,7 +298,7 @@ namespace SamClientTray
                 {
                     using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
                     {
-                        RegistryKey fullKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false);
+                        using (RegistryKey fullKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
                         foreach (String subkeyName in fullKey.GetSubKeyNames())
                             using (RegistryKey subkey = fullKey.OpenSubKey(subkeyName))
                             {

@@ -99,7 +99,7 @@ namespace SAM.Tests
         {
             TrayApp.Start();
             Db.Clear("exam_request", "exam_request_pc", "server_service", "pcsoftware");
-            Db.Exec("INSERT INTO server_service (ip, status, create_date, modify_date) VALUES ('127.0.0.1', 'N', NOW(), NOW()), ('127.0.0.2', 'N', NOW(), NOW())");
+            Db.Exec("INSERT INTO server_service (ip, status, create_date, modify_date) VALUES ('127.0.0.1', 'N', NOW(), NOW()), ('127.0.0.2', 'N', NOW(), NOW()), ('sam-service', 'N', NOW(), NOW())");
             using (var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\examtool"))
             {
                 key.SetValue("DisplayName", "Exam Tool");
@@ -141,6 +141,7 @@ namespace SAM.Tests
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM pcsoftware WHERE name='Machine Tool' AND type='R'")));
                 Assert.True(TrayApp.WaitFor(() => { lock (received) return received.Contains("PCExamineStarted"); }));
                 Assert.Equal("F", Db.Scalar("SELECT status FROM server_service WHERE ip='127.0.0.2'"));
+                Assert.Equal("F", Db.Scalar("SELECT status FROM server_service WHERE ip='sam-service'")); // a name, not an address
                 Assert.Equal("N", Db.Scalar("SELECT status FROM server_service WHERE ip='127.0.0.1'"));
 
                 // A second exam is refused while one runs.

@@ -12,9 +12,9 @@ namespace SAM.Tests
 {
     public class SoftwareRemoveTests
     {
-        private static string AddRequest(string name)
+        private static string AddRequest(string name, string uninstall)
         {
-            var s = new PCSoftware { Pcid = TrayApp.PcId, Name = name, Manufacturer = "Maker", InstallPath = "", UninstallString = "/bin/true" };
+            var s = new PCSoftware { Pcid = TrayApp.PcId, Name = name, Manufacturer = "Maker", InstallPath = "", UninstallString = uninstall };
             s.AddDB(Db.Conn, Query.PCSOFTWARE_ADD);
             Db.Exec("INSERT INTO pcsoftware_delete (pcid, pcswid, is_read, is_delete, rdate) VALUES (@p0, @p1, 'N', 'N', NOW())", TrayApp.PcId, s.Id);
             return s.Id;
@@ -25,8 +25,10 @@ namespace SAM.Tests
         {
             TrayApp.Start();
             Db.Clear("pcsoftware", "pcsoftware_delete");
-            string removed = AddRequest("Old Tool");
-            string kept = AddRequest("Kept Tool");
+            // An uninstall string is a program and its arguments.
+            string marker = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "uninstalled-" + Guid.NewGuid());
+            string removed = AddRequest("Old Tool", "/usr/bin/touch " + marker);
+            string kept = AddRequest("Kept Tool", "/bin/true");
             using (var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\kepttool"))
             {
                 key.SetValue("DisplayName", "Kept Tool");
@@ -52,6 +54,7 @@ namespace SAM.Tests
             TrayApp.Run(() => typeof(MyCustomApplicationContext).GetMethod("OpenSoftwareRemoveForm", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(TrayApp.Context, new object[] { Query.PCSOFTWARE_DELETE_SELECT_NOTREAD, true }));
 
+            Assert.True(TrayApp.WaitFor(() => System.IO.File.Exists(marker)));
             Assert.Equal("Y", Db.Scalar("SELECT is_read FROM pcsoftware_delete WHERE pcswid=@p0", kept));
             Assert.Equal("Y", Db.Scalar("SELECT is_delete FROM pcsoftware_delete WHERE pcswid=@p0", removed));
             Assert.Equal("N", Db.Scalar("SELECT is_delete FROM pcsoftware_delete WHERE pcswid=@p0", kept));
