@@ -13,4 +13,4 @@ mysql -uroot -e "CREATE DATABASE IF NOT EXISTS \`$DB\` CHARACTER SET utf8mb4;
   CREATE USER IF NOT EXISTS 'sam'@'localhost' IDENTIFIED BY 'sampw';
   CREATE USER IF NOT EXISTS 'sam'@'127.0.0.1' IDENTIFIED BY 'sampw';
   GRANT ALL ON \`$DB\`.* TO 'sam'@'localhost'; GRANT ALL ON \`$DB\`.* TO 'sam'@'127.0.0.1';"
-mysql -uroot "$DB" < 002_SAMLibrary/schema.sql
+mysql -uroot "$DB" < SAMLibrary/schema.sql

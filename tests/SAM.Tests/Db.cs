@@ -6,7 +6,7 @@ using Xunit;
 namespace SAM.Tests
 {
     /// <summary>
-    /// The test database (loaded from 002_SAMLibrary/schema.sql by .ci/run); SAM_TEST_DB overrides it.
+    /// The test database (loaded from SAMLibrary/schema.sql by .ci/run); SAM_TEST_DB overrides it.
     /// </summary>
     public static class Db
     {
