@@ -65,7 +65,6 @@ namespace SAMLibrary
 
                     {
                         var totalBytesRead = 0L;
-                        long readCount = 0;
                         // The 10,240,000-byte buffer matches the file stream's buffer size, so
                         // each chunk is written in one pass.
                         var buffer = new byte[1024 * 10000];
@@ -93,10 +92,8 @@ namespace SAMLibrary
                                 if (_progressBar.InvokeRequired)
                                     _progressBar?.Invoke(new MethodInvoker(delegate { _progressBar.Value = (int)(totalBytesRead/1024); }));
                                 else
-                                    _progressBar.Value = (int)((double)(totalBytesRead/1024));
+                                    _progressBar.Value = (int)(totalBytesRead/1024);
                             }
-
-                            readCount += 1;
                         }
                         while (isMoreToRead);
                     }

@@ -82,7 +82,7 @@ namespace SAMLibrary
                             // values.
                             handler.HttpSendProgress += (s, e) =>
                             {
-                                int progress = (int)((double)e.BytesTransferred / 1024);
+                                int progress = (int)(e.BytesTransferred / 1024);
                                 if (progress > maxLength)
                                     progress = maxLength;
 
