@@ -27,7 +27,7 @@ SAM_FILES=${SAM_FILES:-$HOME/samfiles}
 mkdir -p "$SAM_FILES"
 (exec mono stubs/FileServer/bin/Debug/net48/FileServer.exe "$SAM_FILES" 9880 >/dev/null 2>&1 &)
 export MONO_IOMAP=all
-TRAY=001_SamClientTray/bin/Debug/net48/SamClientTray.exe
+TRAY=SamClientTray/bin/Debug/net48/SamClientTray.exe
 if [ -n "$DISPLAY" ]; then
   exec mono "$TRAY" "$ID"
 else
