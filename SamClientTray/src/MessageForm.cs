@@ -14,7 +14,7 @@ namespace SamClientTray
         private BrightIdeasSoftware.OLVColumn olvColumn1;
         private BrightIdeasSoftware.OLVColumn MessageListView_TypeColumn;
         private BrightIdeasSoftware.OLVColumn olvColumn4;
-        private System.Windows.Forms.ToolStrip ComputerPolicyRequestToolStrip;
+        private System.Windows.Forms.ToolStrip MessageToolStrip;
         private System.Windows.Forms.ToolStripButton MessageSearchToolStripButton;
         private BrightIdeasSoftware.OLVColumn MessageListView_FileColumn;
         private System.Windows.Forms.ToolStripButton MessageReadToolStripButton;
@@ -217,11 +217,11 @@ namespace SamClientTray
             this.MessageListView_FileColumn = new BrightIdeasSoftware.OLVColumn();
             this.MessageListView_ReadCountColumn = new BrightIdeasSoftware.OLVColumn();
             this.ReadImageList = new System.Windows.Forms.ImageList(this.components);
-            this.ComputerPolicyRequestToolStrip = new System.Windows.Forms.ToolStrip();
+            this.MessageToolStrip = new System.Windows.Forms.ToolStrip();
             this.MessageReadToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.MessageSearchToolStripButton = new System.Windows.Forms.ToolStripButton();
             ((System.ComponentModel.ISupportInitialize)(this.MessageListView2)).BeginInit();
-            this.ComputerPolicyRequestToolStrip.SuspendLayout();
+            this.MessageToolStrip.SuspendLayout();
             this.SuspendLayout();
             // 
             // MessageListView2
@@ -333,18 +333,18 @@ namespace SamClientTray
             this.ReadImageList.Images.SetKeyName(2, "red_circle.png");
             this.ReadImageList.Images.SetKeyName(3, "yellow_circle.png");
             // 
-            // ComputerPolicyRequestToolStrip
+            // MessageToolStrip
             // 
-            this.ComputerPolicyRequestToolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.ComputerPolicyRequestToolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
-            this.ComputerPolicyRequestToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.MessageToolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.MessageToolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
+            this.MessageToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MessageReadToolStripButton,
             this.MessageSearchToolStripButton});
-            this.ComputerPolicyRequestToolStrip.Location = new System.Drawing.Point(0, 0);
-            this.ComputerPolicyRequestToolStrip.Name = "ComputerPolicyRequestToolStrip";
-            this.ComputerPolicyRequestToolStrip.Size = new System.Drawing.Size(884, 67);
-            this.ComputerPolicyRequestToolStrip.TabIndex = 11;
-            this.ComputerPolicyRequestToolStrip.Text = "toolStrip1";
+            this.MessageToolStrip.Location = new System.Drawing.Point(0, 0);
+            this.MessageToolStrip.Name = "MessageToolStrip";
+            this.MessageToolStrip.Size = new System.Drawing.Size(884, 67);
+            this.MessageToolStrip.TabIndex = 11;
+            this.MessageToolStrip.Text = "toolStrip1";
             // 
             // MessageReadToolStripButton
             // 
@@ -379,15 +379,15 @@ namespace SamClientTray
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(884, 561);
             this.Controls.Add(this.MessageListView2);
-            this.Controls.Add(this.ComputerPolicyRequestToolStrip);
+            this.Controls.Add(this.MessageToolStrip);
             this.Font = new System.Drawing.Font("맑은 고딕", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "MessageForm";
             this.Text = "메시지 보기";
             ((System.ComponentModel.ISupportInitialize)(this.MessageListView2)).EndInit();
-            this.ComputerPolicyRequestToolStrip.ResumeLayout(false);
-            this.ComputerPolicyRequestToolStrip.PerformLayout();
+            this.MessageToolStrip.ResumeLayout(false);
+            this.MessageToolStrip.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -22,7 +22,7 @@ namespace SamClientTray
             this.ComputerPolicySearchToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.ComputerPolicyRequestListView2 = new BrightIdeasSoftware.ObjectListView();
             this.olvColumn1 = new BrightIdeasSoftware.OLVColumn();
-            this.SAMSoftwareListView_TypeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.ComputerPolicyRequestListView_UseDateColumn = new BrightIdeasSoftware.OLVColumn();
             this.olvColumn2 = new BrightIdeasSoftware.OLVColumn();
             this.olvColumn3 = new BrightIdeasSoftware.OLVColumn();
             this.ComputerPolicyRequestListView_StatusColumn = new BrightIdeasSoftware.OLVColumn();
@@ -89,7 +89,7 @@ namespace SamClientTray
             // ComputerPolicyRequestListView2
             // 
             this.ComputerPolicyRequestListView2.AllColumns.Add(this.olvColumn1);
-            this.ComputerPolicyRequestListView2.AllColumns.Add(this.SAMSoftwareListView_TypeColumn);
+            this.ComputerPolicyRequestListView2.AllColumns.Add(this.ComputerPolicyRequestListView_UseDateColumn);
             this.ComputerPolicyRequestListView2.AllColumns.Add(this.olvColumn2);
             this.ComputerPolicyRequestListView2.AllColumns.Add(this.olvColumn3);
             this.ComputerPolicyRequestListView2.AllColumns.Add(this.ComputerPolicyRequestListView_StatusColumn);
@@ -104,7 +104,7 @@ namespace SamClientTray
             this.ComputerPolicyRequestListView2.CellPadding = new System.Drawing.Rectangle(3, 3, 3, 3);
             this.ComputerPolicyRequestListView2.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.olvColumn1,
-            this.SAMSoftwareListView_TypeColumn,
+            this.ComputerPolicyRequestListView_UseDateColumn,
             this.olvColumn2,
             this.olvColumn3,
             this.ComputerPolicyRequestListView_StatusColumn,
@@ -151,15 +151,15 @@ namespace SamClientTray
             this.olvColumn1.Text = "No.";
             this.olvColumn1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // SAMSoftwareListView_TypeColumn
+            // ComputerPolicyRequestListView_UseDateColumn
             // 
-            this.SAMSoftwareListView_TypeColumn.AspectName = "UseDate";
-            this.SAMSoftwareListView_TypeColumn.AspectToStringFormat = "{0:d}";
-            this.SAMSoftwareListView_TypeColumn.CellPadding = new System.Drawing.Rectangle(3, 0, 3, 0);
-            this.SAMSoftwareListView_TypeColumn.HeaderTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.SAMSoftwareListView_TypeColumn.Text = "사용일";
-            this.SAMSoftwareListView_TypeColumn.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.SAMSoftwareListView_TypeColumn.Width = 80;
+            this.ComputerPolicyRequestListView_UseDateColumn.AspectName = "UseDate";
+            this.ComputerPolicyRequestListView_UseDateColumn.AspectToStringFormat = "{0:d}";
+            this.ComputerPolicyRequestListView_UseDateColumn.CellPadding = new System.Drawing.Rectangle(3, 0, 3, 0);
+            this.ComputerPolicyRequestListView_UseDateColumn.HeaderTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ComputerPolicyRequestListView_UseDateColumn.Text = "사용일";
+            this.ComputerPolicyRequestListView_UseDateColumn.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ComputerPolicyRequestListView_UseDateColumn.Width = 80;
             // 
             // olvColumn2
             // 
@@ -272,7 +272,7 @@ namespace SamClientTray
         private System.Windows.Forms.ToolStripButton ComputerPolicyDeleteToolStripButton;
         private BrightIdeasSoftware.ObjectListView ComputerPolicyRequestListView2;
         private BrightIdeasSoftware.OLVColumn olvColumn1;
-        private BrightIdeasSoftware.OLVColumn SAMSoftwareListView_TypeColumn;
+        private BrightIdeasSoftware.OLVColumn ComputerPolicyRequestListView_UseDateColumn;
         private BrightIdeasSoftware.OLVColumn olvColumn2;
         private BrightIdeasSoftware.OLVColumn olvColumn3;
         private BrightIdeasSoftware.OLVColumn ComputerPolicyRequestListView_StatusColumn;

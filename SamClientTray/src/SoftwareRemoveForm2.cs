@@ -124,10 +124,10 @@ namespace SamClientTray
                     try
                     {
                         // 제어판의 "프로그램 추가/제거" 메뉴로 바로가기
-                        Process process2 = new Process();
-                        process2.StartInfo.FileName = "appwiz.cpl";
-                        process2.StartInfo.WorkingDirectory = @"C:\Windows\System32";
-                        process2.Start();
+                        Process process = new Process();
+                        process.StartInfo.FileName = "appwiz.cpl";
+                        process.StartInfo.WorkingDirectory = @"C:\Windows\System32";
+                        process.Start();
                         LogUtility.WriteToFile("제어판의 프로그램 추가/제가 메뉴로 바로가기");
                         // The row stays in the list here, but the check is still scheduled for
                         // when the user removes the software through the control panel.
