@@ -141,8 +141,7 @@ namespace SamClientTray
         /// <param name="msg">Message to send</param>
         public void SendMessage(String name, String msg)
         {
-            DataPacket dataPacket;
-            dataPacket = new DataPacket();
+            DataPacket dataPacket = new DataPacket();
             dataPacket.MessageType = 0;
             dataPacket.NickName = name;
             dataPacket.Message = msg;

@@ -106,8 +106,7 @@ namespace SamClientTray
             LogUtility.WriteNewLineToFile();
             LogUtility.WriteToFile("server - Received Socket Message: " + received.MessageName);
 
-            string messageName = received.MessageName;
-            switch (messageName)
+            switch (received.MessageName)
             {
                 case "Prompt":
                     NotifyForm form = new NotifyForm("Message from remote server", received.Note);
@@ -239,18 +238,14 @@ namespace SamClientTray
             {
                 for (int i = 0; i < clientInfo.Length; i++)
                 {
-                    AbstractTcpSocketClientHandler newHandlerTemp = clientInfo[i].TcpSocketClientHandler;
-
-                    String s = msg;
-                    Byte[] roBuff = System.Text.Encoding.Unicode.GetBytes(s);
+                    Byte[] roBuff = System.Text.Encoding.Unicode.GetBytes(msg);
                     var message = new BasicMessage(this.serverGuid, roBuff);
-                    newHandlerTemp.Send(message);
+                    clientInfo[i].TcpSocketClientHandler.Send(message);
                 }
             }
             else
             {
-                String s = msg;
-                Byte[] roBuff = System.Text.Encoding.Unicode.GetBytes(s);
+                Byte[] roBuff = System.Text.Encoding.Unicode.GetBytes(msg);
                 var message = new BasicMessage(this.serverGuid, roBuff);
                 this.clientHandler.Send(message);
             }
